@@ -1,0 +1,145 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+internal class LteRrcCodecHandler
+{
+    unsafe private static HINSTANCE__* theLibrary = (HINSTANCE__*)System.IntPtr.Zero;
+}
+
+internal class LteNasCodecHandler
+{
+    unsafe private static HINSTANCE__* theLibrary = (HINSTANCE__*)System.IntPtr.Zero;
+}
+
+namespace LteMessageDecoder
+{
+    public partial class Form1 : Form
+    {
+        public Form1()
+        {
+            InitializeComponent();
+            LteRrcCodecHandler.initialiseCodec(2, 1);
+            LteNasCodecHandler.initialiseCodec(0, 0);
+            tempFolderPath = "c:\\MessageDecode.Xml";
+
+            this.SuspendLayout();
+            // This raises CheckedChanged, which enables both combo boxes.
+            RRCMessageradioButton.Checked = true;
+            RRCVersionComboBox.Items.Add("Dec\'08");
+            RRCVersionComboBox.Items.Add("Mar\'09");
+            RRCVersionComboBox.Items.Add("Dec\'09");
+            RRCVersionComboBox.Items.Add("Jun\'10");
+            RRCVersionComboBox.Items.Add("Mar\'12");
+            // Setting the index raises SelectedIndexChanged, so the RRC codec is re-initialised
+            // with 880 ("Dec'09") right after the first call above.
+            RRCVersionComboBox.SelectedIndex = 2;
+
+            this.MessageIdcomboBox.Items.Add("BCCH_BCH_PDU");
+            this.MessageIdcomboBox.Items.Add("BCCH_DLSCH_PDU");
+            this.MessageIdcomboBox.Items.Add("PCCH_PCH_PDU");
+            this.MessageIdcomboBox.Items.Add("DL_CCCH_DLSCH_PDU");
+            this.MessageIdcomboBox.Items.Add("DL_DCCH_DLSCH_PDU");
+            this.MessageIdcomboBox.Items.Add("UL_CCCH_ULSCH_PDU");
+            this.MessageIdcomboBox.Items.Add("UL_DCCH_ULSCH_PDU");
+            MessageIdcomboBox.SelectedIndex = 0;
+            this.ResumeLayout();
+        }
+
+        private void RRCVersionComboBox_SelectedIndexChanged(System.Object sender,
+            System.EventArgs e)
+        {
+            int rrcVersion = 0;
+            // These texts must match the items added in the constructor. Any other text leaves the
+            // codec unchanged.
+            if (RRCVersionComboBox.Text.Equals("Dec\'08"))
+            {
+                rrcVersion = 840;
+            }
+            else if (RRCVersionComboBox.Text.Equals("Mar\'09"))
+            {
+                rrcVersion = 850;
+            }
+            else if (RRCVersionComboBox.Text.Equals("Dec\'09"))
+            {
+                rrcVersion = 880;
+            }
+            else if (RRCVersionComboBox.Text.Equals("Jun\'10"))
+            {
+                rrcVersion = 930;
+            }
+            else if (RRCVersionComboBox.Text.Equals("Mar\'12"))
+            {
+                rrcVersion = 9100;
+            }
+            else
+            {
+                return;
+            }
+            LteRrcCodecHandler.initialiseCodec(2, rrcVersion);
+        }
+
+        private void LoadXmlbutton_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Xml files (*.xml)|*.xml|All files (*.*)|*.*";
+            openFileDialog.FilterIndex = 1;
+            openFileDialog.RestoreDirectory = true;
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                Stream myStream;
+                string filepath;
+                if ((myStream = openFileDialog.OpenFile()) != null)
+                {
+                    // The stream only confirms the file opens. It is closed so its handle does not
+                    // block the copy below.
+                    myStream.Close();
+                    filepath = openFileDialog.FileName;
+                    // Load stages a copy at tempFolderPath, and Save copies from it, so a save
+                    // before any load finds no staged file. File.Copy without overwrite fails if
+                    // the target exists, so the delete comes first.
+                    File.Delete(tempFolderPath);
+                    File.Copy(filepath, tempFolderPath);
+                    // Copy keeps a read-only attribute, and resetting it to Archive lets the next
+                    // Delete succeed.
+                    File.SetAttributes(tempFolderPath, FileAttributes.Archive);
+                    webBrowser1.Navigate(filepath);
+                }
+            }
+        }
+
+        private void SaveXmlbutton1_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "Xml files (*.xml)|*.xml|All files (*.*)|*.*";
+            saveFileDialog.FilterIndex = 1;
+            saveFileDialog.RestoreDirectory = true;
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                Stream myStream;
+                string filepath;
+                if ((myStream = saveFileDialog.OpenFile()) != null)
+                {
+                    myStream.Close();
+                    filepath = saveFileDialog.FileName;
+                    // SaveFileDialog.OpenFile has just created this file, so it must be removed
+                    // before File.Copy writes it.
+                    File.Delete(filepath);
+                    File.Copy(tempFolderPath, filepath);
+                    File.SetAttributes(filepath, FileAttributes.Archive);
+                }
+            }
+        }
+
+        private void NasMessageradioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            RRCVersionComboBox.Enabled = false;
+            MessageIdcomboBox.Enabled = false;
+        }
+
+        private void RRCMessageradioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            RRCVersionComboBox.Enabled = true;
+            MessageIdcomboBox.Enabled = true;
+        }
+    }
+}
