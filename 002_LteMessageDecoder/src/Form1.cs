@@ -4,11 +4,43 @@ using System.IO;
 internal class LteRrcCodecHandler
 {
     unsafe private static HINSTANCE__* theLibrary = (HINSTANCE__*)System.IntPtr.Zero;
+    private static LteCodecLibrary codec = new LteCodecLibrary();
+
+    public static void initialiseCodec(int codecType, int rrcVersion)
+    {
+        codec.Initialise(codecType, rrcVersion);
+    }
+
+    public static int decode(string messageId, string hexText, out string result)
+    {
+        return codec.Decode(messageId, hexText, out result);
+    }
+
+    public static int encode(string xml, out string result)
+    {
+        return codec.Encode(xml, out result);
+    }
 }
 
 internal class LteNasCodecHandler
 {
     unsafe private static HINSTANCE__* theLibrary = (HINSTANCE__*)System.IntPtr.Zero;
+    private static LteCodecLibrary codec = new LteCodecLibrary();
+
+    public static void initialiseCodec(int codecType, int version)
+    {
+        codec.Initialise(codecType, version);
+    }
+
+    public static int decode(string hexText, out string result)
+    {
+        return codec.Decode("NAS_PDU", hexText, out result);
+    }
+
+    public static int encode(string xml, out string result)
+    {
+        return codec.Encode(xml, out result);
+    }
 }
 
 namespace LteMessageDecoder
@@ -76,6 +108,53 @@ namespace LteMessageDecoder
                 return;
             }
             LteRrcCodecHandler.initialiseCodec(2, rrcVersion);
+        }
+
+        private void decodeMsgbutton_Click(object sender, EventArgs e)
+        {
+            string result;
+            int lresult;
+            if (RRCMessageradioButton.Checked)
+            {
+                lresult = LteRrcCodecHandler.decode(MessageIdcomboBox.Text, decodeMessagetextBox1.Text, out result);
+            }
+            else
+            {
+                lresult = LteNasCodecHandler.decode(decodeMessagetextBox1.Text, out result);
+            }
+            if (lresult < 0)
+            {
+                MessageBox.Show(result, "Decode Message");
+                return;
+            }
+            File.WriteAllText(tempFolderPath, result);
+            webBrowser1.Navigate(tempFolderPath);
+        }
+
+        private void encodeXmlbutton_Click(object sender, EventArgs e)
+        {
+            string result;
+            int lresult;
+            if (!File.Exists(tempFolderPath))
+            {
+                MessageBox.Show("There is no XML to encode: decode a message or load an XML file first.", "Encode Xml");
+                return;
+            }
+            string xml = File.ReadAllText(tempFolderPath);
+            if (RRCMessageradioButton.Checked)
+            {
+                lresult = LteRrcCodecHandler.encode(xml, out result);
+            }
+            else
+            {
+                lresult = LteNasCodecHandler.encode(xml, out result);
+            }
+            if (lresult < 0)
+            {
+                MessageBox.Show(result, "Encode Xml");
+                return;
+            }
+            decodeMessagetextBox1.Text = result;
         }
 
         private void LoadXmlbutton_Click(object sender, EventArgs e)
