@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -52,11 +53,17 @@ sealed class Host : IDisposable
         return path;
     }
 
-    /// <summary>The output file's points as "pathId band freqHz loss" with the loss to 3 decimals.</summary>
-    public string[] Points(string path)
+    public string Output
     {
-        return File.ReadAllLines(path).Where(l => !l.StartsWith("#"))
-            .Select(l => l.Split(' ')).Select(f => string.Join(" ", f[0], f[1], f[2], double.Parse(f[3]).ToString("F3"))).ToArray();
+        get { return Path.Combine(Dir, "out.txt"); }
+    }
+
+    /// <summary>Commits to Output and returns its points as "pathId band freqHz loss", the loss to 3 decimals.</summary>
+    public string[] Commit(bool systemFlag)
+    {
+        Assert.Equal(0, Tev.tx.CommitSFCData(systemFlag, Output));
+        return File.ReadAllLines(Output).Where(l => !l.StartsWith("#"))
+            .Select(l => l.Split(' ')).Select(f => string.Join(" ", f[0], f[1], f[2], double.Parse(f[3], CultureInfo.InvariantCulture).ToString("F3", CultureInfo.InvariantCulture))).ToArray();
     }
 
     public void Dispose()
@@ -101,18 +108,14 @@ public class CombUtilTests
         {
             Assert.Equal(0x30010002, host.Tev.tx.LoadSFCData(host.Write("sfc.txt", Sfc)));
             Assert.Contains("SFC data retrieved from file", host.Status);
-            string output = Path.Combine(host.Dir, "out.txt");
-            Assert.Equal(0, host.Tev.tx.CommitSFCData(true, output));
             Assert.Equal(new[] { "537001997 0 925000000 1.250", "537001997 0 935000000 2.000", "537001997 1 1805000000 2.100",
-                "537001997 1 1830000000 2.600", "537001997 1 1855000000 3.100", "537001998 0 925000000 0.500" }, host.Points(output));
-            Assert.StartsWith("# RfIn1M -> IO3", File.ReadAllText(output));
+                "537001997 1 1830000000 2.600", "537001997 1 1855000000 3.100", "537001998 0 925000000 0.500" }, host.Commit(true));
+            Assert.StartsWith("# RfIn1M -> IO3", File.ReadAllText(host.Output));
 
             // The calculation is kept until DefaultCableData asks for it again.
-            host.Tev.tx.CommitSFCData(false, output);
-            Assert.Equal("537001997 0 925000000 1.250", host.Points(output)[0]);
+            Assert.Equal("537001997 0 925000000 1.250", host.Commit(false)[0]);
             host.Tev.tx.DefaultCableData();
-            host.Tev.tx.CommitSFCData(false, output);
-            Assert.Equal("537001997 0 925000000 0.250", host.Points(output)[0]);
+            Assert.Equal("537001997 0 925000000 0.250", host.Commit(false)[0]);
         }
     }
 
@@ -122,9 +125,7 @@ public class CombUtilTests
         using (Host host = new Host(Combiner, "537001997 0 900000000 0.75\n"))
         {
             Assert.Equal(1, host.Tev.tx.LoadSFCData(host.Write("sfc.txt", Sfc)));
-            string output = Path.Combine(host.Dir, "out.txt");
-            host.Tev.tx.CommitSFCData(false, output);
-            Assert.Equal(new[] { "537001997 0 925000000 0.750", "537001997 0 935000000 0.750", "537001997 1 1805000000 0.000" }, host.Points(output).Take(3));
+            Assert.Equal(new[] { "537001997 0 925000000 0.750", "537001997 0 935000000 0.750", "537001997 1 1805000000 0.000" }, host.Commit(false).Take(3));
         }
     }
 
@@ -141,9 +142,7 @@ public class CombUtilTests
             Assert.True(host.Tev.tx.LoadSFCData(Path.Combine(host.Dir, "missing.txt")) < 0);
             Assert.Equal("ERROR: Unable to load SFC data from file!\r\nDefault data used.", host.Status);
             Assert.True(host.Tev.tx.LoadSFCData(host.Write("sfc.txt", Sfc + badLine + "\n")) < 0);
-            string output = Path.Combine(host.Dir, "out.txt");
-            host.Tev.tx.CommitSFCData(false, output);
-            Assert.All(host.Points(output), p => Assert.EndsWith(" 0.000", p));
+            Assert.All(host.Commit(false), p => Assert.EndsWith(" 0.000", p));
         }
     }
 
@@ -153,9 +152,7 @@ public class CombUtilTests
         using (Host host = new Host(Combiner, "537001997 0 925000000\n"))
         {
             Assert.Equal(0x30010002, host.Tev.tx.LoadSFCData(host.Write("sfc.txt", Sfc)));
-            string output = Path.Combine(host.Dir, "out.txt");
-            host.Tev.tx.CommitSFCData(false, output);
-            Assert.Equal("537001997 0 925000000 0.250", host.Points(output)[0]);
+            Assert.Equal("537001997 0 925000000 0.250", host.Commit(false)[0]);
         }
     }
 
@@ -187,10 +184,8 @@ public class CombUtilTests
         using (Host host = new Host(combiner))
         {
             host.Tev.tx.LoadSFCData(host.Write("sfc.txt", "537001997 0 1050000000 3.0\n537001997 0 950000000 1.0\n"));
-            string output = Path.Combine(host.Dir, "out.txt");
-            host.Tev.tx.CommitSFCData(false, output);
             Assert.Equal(new[] { "537001997 0 900000000 1.000", "537001997 0 950000000 1.000", "537001997 0 1000000000 2.000",
-                "537001997 0 1100000000 3.000", "537001997 1 1800000000 0.000" }, host.Points(output));
+                "537001997 0 1100000000 3.000", "537001997 1 1800000000 0.000" }, host.Commit(false));
         }
     }
 
@@ -200,7 +195,7 @@ public class CombUtilTests
         using (Host host = new Host(""))
         {
             Assert.Equal("ERROR: The combiner holds no calibration data!", host.Status);
-            Assert.True(host.Tev.tx.CommitSFCData(true, Path.Combine(host.Dir, "out.txt")) < 0);
+            Assert.True(host.Tev.tx.CommitSFCData(true, host.Output) < 0);
             Assert.StartsWith("ERROR: There is no combiner data", host.Status);
         }
         using (Host host = new Host(Combiner))

@@ -19,10 +19,17 @@ public class LteMessageDecoderTests
         typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
     }
 
+    static Form1 NewForm()
+    {
+        Form1 form = new Form1();
+        File.Delete(Get<string>(form, "tempFolderPath"));
+        return form;
+    }
+
     [Fact]
     public void RrcMessageDecodesToStagedXmlAndEncodesBack()
     {
-        using (Form1 form = new Form1())
+        using (Form1 form = NewForm())
         {
             Get<ComboBox>(form, "RRCVersionComboBox").SelectedIndex = 1;
             TextBox hex = Get<TextBox>(form, "decodeMessagetextBox1");
@@ -39,7 +46,7 @@ public class LteMessageDecoderTests
     [Fact]
     public void NasMessageDecodesThroughTheNasCodec()
     {
-        using (Form1 form = new Form1())
+        using (Form1 form = NewForm())
         {
             Get<RadioButton>(form, "NasMessageradioButton").Checked = true;
             TextBox hex = Get<TextBox>(form, "decodeMessagetextBox1");
