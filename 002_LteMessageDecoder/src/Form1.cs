@@ -52,7 +52,7 @@ namespace LteMessageDecoder
             InitializeComponent();
             LteRrcCodecHandler.initialiseCodec(2, 1);
             LteNasCodecHandler.initialiseCodec(0, 0);
-            tempFolderPath = "c:\\MessageDecode.Xml";
+            tempFolderPath = Path.Combine(Path.GetTempPath(), "MessageDecode.Xml");
 
             this.SuspendLayout();
             // This raises CheckedChanged, which enables both combo boxes.
@@ -173,9 +173,8 @@ namespace LteMessageDecoder
                     // block the copy below.
                     myStream.Close();
                     filepath = openFileDialog.FileName;
-                    // Load stages a copy at tempFolderPath, and Save copies from it, so a save
-                    // before any load finds no staged file. File.Copy without overwrite fails if
-                    // the target exists, so the delete comes first.
+                    // Load stages a copy at tempFolderPath, and Save copies from it. File.Copy
+                    // without overwrite fails if the target exists, so the delete comes first.
                     File.Delete(tempFolderPath);
                     File.Copy(filepath, tempFolderPath);
                     // Copy keeps a read-only attribute, and resetting it to Archive lets the next
@@ -188,6 +187,11 @@ namespace LteMessageDecoder
 
         private void SaveXmlbutton1_Click(object sender, EventArgs e)
         {
+            if (!File.Exists(tempFolderPath))
+            {
+                MessageBox.Show("There is no XML to save: decode a message or load an XML file first.", "Save Xml");
+                return;
+            }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Xml files (*.xml)|*.xml|All files (*.*)|*.*";
             saveFileDialog.FilterIndex = 1;
