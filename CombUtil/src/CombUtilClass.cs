@@ -70,7 +70,7 @@ public partial class CombUtilClass
             if (lresult < 0)
             {
                 myForm.txtStatusMsg.Text = "ERROR: Unable to load SFC data from file!\r\nDefault data used.";
-                Module.DoEvents();
+                Application.DoEvents();
             } else
             {
                 lresult = GetSfcCalData(maSFCData);
@@ -80,7 +80,7 @@ public partial class CombUtilClass
                     // The negative EEPROM result is replaced by a positive code, so a blank device
                     // counts as a warning rather than a failure for callers testing for < 0.
                     lresult = 0x30010002;
-                    Module.DoEvents();
+                    Application.DoEvents();
                 }
             }
             return (int)lresult;
