@@ -49,7 +49,7 @@ public partial class CombUtilClass
     {
         if (myForm.txtExtCombiner.InvokeRequired)
         {
-            CombUtil.CombUtilForm.CombUtilClassDelegate invoker = new CombUtilForm.CombUtilClassDelegate(DoTevClassThings);
+            CombUtilForm.CombUtilClassDelegate invoker = new CombUtilForm.CombUtilClassDelegate(DoTevClassThings);
             myForm.txtExtCombiner.Invoke(invoker);
         }
         return 0;
@@ -59,7 +59,7 @@ public partial class CombUtilClass
     {
         if (myForm.txtExtCombiner.InvokeRequired)
         {
-            CombUtil.CombUtilForm.CombUtilClassStringDelegate invoker = new CombUtilForm.CombUtilClassStringDelegate(LoadSFCData);
+            CombUtilForm.CombUtilClassStringDelegate invoker = new CombUtilForm.CombUtilClassStringDelegate(LoadSFCData);
             return Convert.ToInt32(myForm.txtExtCombiner.Invoke(invoker, filename));
         }
         else
@@ -83,7 +83,7 @@ public partial class CombUtilClass
                     Application.DoEvents();
                 }
             }
-            return (int)lresult;
+            return lresult;
         }            
     }
 
@@ -91,7 +91,7 @@ public partial class CombUtilClass
     {
         if (myForm.txtExtCombiner.InvokeRequired)
         {
-            CombUtil.CombUtilForm.CombUtilClassDelegate invoker = new CombUtilForm.CombUtilClassDelegate(TestSFC);
+            CombUtilForm.CombUtilClassDelegate invoker = new CombUtilForm.CombUtilClassDelegate(TestSFC);
             return Convert.ToInt32(myForm.txtExtCombiner.Invoke(invoker));
         }
         // Reads 20 units from mlReadAddr; a failure resets the address to 0 so the next test
@@ -105,14 +105,14 @@ public partial class CombUtilClass
         {
             mlReadAddr = mlReadAddr + 20;
         }
-        return (int)lresult;            
+        return lresult;            
     }
 
     public int CommitSFCData(bool systemFlag, string filename)
     {
         if (myForm.txtExtCombiner.InvokeRequired)
         {
-            CombUtil.CombUtilForm.CombUtilClassBoolStringDelegate invoker = new CombUtilForm.CombUtilClassBoolStringDelegate(CommitSFCData);
+            CombUtilForm.CombUtilClassBoolStringDelegate invoker = new CombUtilForm.CombUtilClassBoolStringDelegate(CommitSFCData);
             return Convert.ToInt32(myForm.txtExtCombiner.Invoke(invoker, systemFlag, filename));
         }
         else
@@ -132,7 +132,7 @@ public partial class CombUtilClass
 			}
             lresult = WriteSfcDataFile(filename);
 
-            return (int)lresult;
+            return lresult;
         }
     }
 
@@ -140,7 +140,7 @@ public partial class CombUtilClass
     {
         if (myForm.txtExtCombiner.InvokeRequired)
         {
-            CombUtil.CombUtilForm.CombUtilClassDelegate invoker = new CombUtilForm.CombUtilClassDelegate(DefaultCableData);
+            CombUtilForm.CombUtilClassDelegate invoker = new CombUtilForm.CombUtilClassDelegate(DefaultCableData);
             return Convert.ToInt32(myForm.txtExtCombiner.Invoke(invoker));
         }
         mbSystemDataOK = false;
@@ -151,7 +151,7 @@ public partial class CombUtilClass
     {
         if (myForm.txtExtCombiner.InvokeRequired)
         {
-            CombUtil.CombUtilForm.CombUtilClassLongDelegate invoker = new CombUtilForm.CombUtilClassLongDelegate(SetCombPath);
+            CombUtilForm.CombUtilClassLongDelegate invoker = new CombUtilForm.CombUtilClassLongDelegate(SetCombPath);
             return Convert.ToInt32(myForm.txtExtCombiner.Invoke(invoker, pathId));
         }
         // Path ids are offsets from 537001997, the first id GetPathName maps after TX1_OUT1; e.g.
@@ -182,7 +182,7 @@ public partial class CombUtilClass
         string[] lrowsubtext = new string[] { "0", "0.0", "0.0" };
         if (myForm.txtExtCombiner.InvokeRequired)
         {
-            CombUtil.CombUtilForm.CombUtilClassIntDelegate invoker = new CombUtilForm.CombUtilClassIntDelegate(ShowBandData);
+            CombUtilForm.CombUtilClassIntDelegate invoker = new CombUtilForm.CombUtilClassIntDelegate(ShowBandData);
             return Convert.ToInt32(myForm.txtExtCombiner.Invoke(invoker, bandIndex));
         }
         // miPathIndex is used unchecked here; it is only ever set by SetCombPath to a value in
@@ -209,7 +209,7 @@ public partial class CombUtilClass
                     lvitem = new ListViewItem(lrowsubtext);
                     // Stored frequency is scaled by 1e-6 for display, e.g. 925000000 shows as
                     // 925.0.
-                    ljunkfreq = ((double)maCombinerData[miPathIndex, bandIndex, i].freq) * 0.000001;
+                    ljunkfreq = maCombinerData[miPathIndex, bandIndex, i].freq * 0.000001;
                     junkloss = maCombinerData[miPathIndex, bandIndex, i].loss;
                     lvitem.Text = Convert.ToString(i);
                     lvitem.SubItems[1].Text = ljunkfreq.ToString("F1");
@@ -388,7 +388,7 @@ public partial class CombUtilClass
                     } while (i != lupperindex);
                 }
             }
-            *(double*)result = ljunk;
+            *result = ljunk;
         }
     }
 
@@ -472,7 +472,7 @@ public partial class CombUtilClass
                 i = i + 1;
             } while (i != count);
         }
-        *(int*)index = i;
+        *index = i;
         return lresult;
     }
 }
