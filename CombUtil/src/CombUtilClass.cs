@@ -156,22 +156,20 @@ public partial class CombUtilClass
         }
         // Path ids are offsets from 537001997, the first id GetPathName maps after TX1_OUT1; e.g.
         // 537002001 gives index 4. Ids outside 0..31 are ignored and still return 0.
-        int lresult = pathId - 537001997;
-        int lindex = lresult;
-        if (lresult >= 0 && lresult < 32)
+        int lindex = pathId - FirstPathId;
+        if (lindex >= 0 && lindex < MaxPaths)
         {
-            lresult = (short)maiBandIndex[lindex];
-            myForm.txtNBands.Text = Convert.ToString((short)lresult);
+            int lnbands = maiBandIndex[lindex];
+            myForm.txtNBands.Text = Convert.ToString(lnbands);
             // A path with no bands leaves miPathIndex and the band selector unchanged, so the
             // previous path stays selected.
-            if (lresult != 0)
+            if (lnbands != 0)
             {
                 miPathIndex = lindex;
-                Decimal lzero = new Decimal(0);
-                myForm.updBandIndex.Value = lzero;
+                myForm.updBandIndex.Value = 0;
                 // Band selector is reset to 0 before lowering Maximum, so its value never exceeds
                 // the new range; 3 bands gives 0..2.
-                myForm.updBandIndex.Maximum = lresult-1;
+                myForm.updBandIndex.Maximum = lnbands - 1;
             }
         }
         return 0;
@@ -187,7 +185,7 @@ public partial class CombUtilClass
         }
         // miPathIndex is used unchecked here; it is only ever set by SetCombPath to a value in
         // 0..31.
-        if (bandIndex >= 0 && bandIndex < 32)
+        if (bandIndex >= 0 && bandIndex < MaxBands)
         {
             int lnpoints = maBandData[miPathIndex, bandIndex].pointcount;
             int lstartfreq = maBandData[miPathIndex, bandIndex].startFreqKHz;
