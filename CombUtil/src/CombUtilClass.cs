@@ -195,7 +195,7 @@ public partial class CombUtilClass
             myForm.txtNPoints.Text = Convert.ToString(lnpoints);
             myForm.lstCombData.Items.Clear();
             int i;
-            double ljunkfreq, junkloss;
+            double lfreqMHz, lloss;
             i = 0;
             // The do/while only runs when pointcount is positive; zero or negative counts leave
             // the list empty.
@@ -207,11 +207,11 @@ public partial class CombUtilClass
                     lvitem = new ListViewItem(lrowsubtext);
                     // Stored frequency is scaled by 1e-6 for display, e.g. 925000000 shows as
                     // 925.0.
-                    ljunkfreq = maCombinerData[miPathIndex, bandIndex, i].freq * 0.000001;
-                    junkloss = maCombinerData[miPathIndex, bandIndex, i].loss;
+                    lfreqMHz = maCombinerData[miPathIndex, bandIndex, i].freq * 0.000001;
+                    lloss = maCombinerData[miPathIndex, bandIndex, i].loss;
                     lvitem.Text = Convert.ToString(i);
-                    lvitem.SubItems[1].Text = ljunkfreq.ToString("F1");
-                    lvitem.SubItems[2].Text = junkloss.ToString("F3");
+                    lvitem.SubItems[1].Text = lfreqMHz.ToString("F1");
+                    lvitem.SubItems[2].Text = lloss.ToString("F3");
                     myForm.lstCombData.Items.Add(lvitem);
                     i = i + 1;
                 } while (i != lnpoints);
@@ -349,19 +349,19 @@ public partial class CombUtilClass
         if (result != null && count >= 1)
         {
             int lupperindex = count - 1;
-            double ljunk;
+            double lloss;
             if (freq < points[0].freq)
             {
-                ljunk = points[0].loss;
+                lloss = points[0].loss;
             }
             else if (freq >= points[lupperindex].freq)
             {
-                ljunk = points[lupperindex].loss;
+                lloss = points[lupperindex].loss;
             }
             else
             {
                 int i = 0;
-                ljunk = points[0].loss;
+                lloss = points[0].loss;
                 if (i < lupperindex)
                 {
                     do
@@ -378,7 +378,7 @@ public partial class CombUtilClass
                             {
                                 // Worked example: points (100, 1.0) and (200, 3.0), freq 150 gives
                                 // (3.0 - 1.0) * 0.5 + 1.0 = 2.0.
-                                ljunk = (points[j].loss - lloss1) * ((freq - lfreq1) / lfreqdiff) + lloss1;
+                                lloss = (points[j].loss - lloss1) * ((freq - lfreq1) / lfreqdiff) + lloss1;
                             }
                             break;
                         }
@@ -386,7 +386,7 @@ public partial class CombUtilClass
                     } while (i != lupperindex);
                 }
             }
-            *result = ljunk;
+            *result = lloss;
         }
     }
 
@@ -397,55 +397,54 @@ public partial class CombUtilClass
     /// </summary>
     protected void tev_sort(t_PointData[] points, int count)
     {
-        int i, j, k, lindex, lpointcount, lnpp;
+        int i, j, llower, lnext, lupper;
         t_PointData lPointTemp = new t_PointData();
-        lindex = -1;
-        lnpp = count - 2;
+        llower = -1;
+        lupper = count - 2;
         do
         {
             j = 0;
-            lindex = lindex + 1;
-            i = lindex;
-            if (lindex > lnpp)
+            llower = llower + 1;
+            i = llower;
+            if (llower > lupper)
             {
                 break;
             }
             do
             {
-                lpointcount = i + 1;
-                if (points[i].freq > points[lpointcount].freq)
+                lnext = i + 1;
+                if (points[i].freq > points[lnext].freq)
                 {
-                    lPointTemp = points[lpointcount];
-                    points[lpointcount] = points[i];
+                    lPointTemp = points[lnext];
+                    points[lnext] = points[i];
                     points[i] = lPointTemp;
                     j = 1;
                 }
-                i = lpointcount;
-            } while (i <= lnpp);
+                i = lnext;
+            } while (i <= lupper);
             if (j == 0)
             {
                 break;
             }
             j = 0;
-            lnpp = lnpp - 1;
-            i = lnpp;
-            if (lnpp < lindex)
+            lupper = lupper - 1;
+            i = lupper;
+            if (lupper < llower)
             {
                 break;
             }
             do
             {
-                lpointcount = i + 1;
-                if (points[i].freq > points[lpointcount].freq)
+                lnext = i + 1;
+                if (points[i].freq > points[lnext].freq)
                 {
-                    k = lpointcount;
-                    lPointTemp = points[k];
-                    points[k] = points[i];
+                    lPointTemp = points[lnext];
+                    points[lnext] = points[i];
                     points[i] = lPointTemp;
                     j = 1;
                 }
                 i = i - 1;
-            } while (i >= lindex);
+            } while (i >= llower);
         } while (j != 0);
     }
 
