@@ -22,7 +22,7 @@ public class LteMessageDecoderTests
     static Form1 NewForm()
     {
         Form1 form = new Form1();
-        File.Delete(Get<string>(form, "tempFolderPath"));
+        File.Delete(Get<string>(form, "tempXmlFilePath"));
         return form;
     }
 
@@ -36,7 +36,7 @@ public class LteMessageDecoderTests
             hex.Text = "a81f00";
             Click(form, "decodeMsgbutton_Click");
             Assert.Equal("<BCCH_BCH_PDU version=\"850\"><octets>A81F00</octets></BCCH_BCH_PDU>",
-                File.ReadAllText(Get<string>(form, "tempFolderPath")));
+                File.ReadAllText(Get<string>(form, "tempXmlFilePath")));
             hex.Text = "";
             Click(form, "encodeXmlbutton_Click");
             Assert.Equal("A81F00", hex.Text);
@@ -52,7 +52,7 @@ public class LteMessageDecoderTests
             TextBox hex = Get<TextBox>(form, "decodeMessagetextBox1");
             hex.Text = "0741";
             Click(form, "decodeMsgbutton_Click");
-            Assert.Equal("<NAS_PDU version=\"0\"><octets>0741</octets></NAS_PDU>", File.ReadAllText(Get<string>(form, "tempFolderPath")));
+            Assert.Equal("<NAS_PDU version=\"0\"><octets>0741</octets></NAS_PDU>", File.ReadAllText(Get<string>(form, "tempXmlFilePath")));
             hex.Text = "";
             Click(form, "encodeXmlbutton_Click");
             Assert.Equal("0741", hex.Text);

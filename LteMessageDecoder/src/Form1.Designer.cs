@@ -239,7 +239,7 @@ namespace LteMessageDecoder
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;
-        private string tempFolderPath;
+        private string tempXmlFilePath;
         private System.Windows.Forms.ComboBox MessageIdcomboBox;
         private System.Windows.Forms.ComboBox RRCVersionComboBox;
         private System.Windows.Forms.Label label1;

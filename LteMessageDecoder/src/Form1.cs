@@ -52,7 +52,7 @@ namespace LteMessageDecoder
             InitializeComponent();
             LteRrcCodecHandler.initialiseCodec(2, 1);
             LteNasCodecHandler.initialiseCodec(0, 0);
-            tempFolderPath = Path.Combine(Path.GetTempPath(), "MessageDecode.Xml");
+            tempXmlFilePath = Path.Combine(Path.GetTempPath(), "MessageDecode.Xml");
 
             this.SuspendLayout();
             // This raises CheckedChanged, which enables both combo boxes.
@@ -127,20 +127,20 @@ namespace LteMessageDecoder
                 MessageBox.Show(result, "Decode Message");
                 return;
             }
-            File.WriteAllText(tempFolderPath, result);
-            webBrowser1.Navigate(tempFolderPath);
+            File.WriteAllText(tempXmlFilePath, result);
+            webBrowser1.Navigate(tempXmlFilePath);
         }
 
         private void encodeXmlbutton_Click(object sender, EventArgs e)
         {
             string result;
             int lresult;
-            if (!File.Exists(tempFolderPath))
+            if (!File.Exists(tempXmlFilePath))
             {
                 MessageBox.Show("There is no XML to encode: decode a message or load an XML file first.", "Encode Xml");
                 return;
             }
-            string xml = File.ReadAllText(tempFolderPath);
+            string xml = File.ReadAllText(tempXmlFilePath);
             if (RRCMessageradioButton.Checked)
             {
                 lresult = LteRrcCodecHandler.encode(xml, out result);
@@ -173,13 +173,13 @@ namespace LteMessageDecoder
                     // block the copy below.
                     myStream.Close();
                     filepath = openFileDialog.FileName;
-                    // Load stages a copy at tempFolderPath, and Save copies from it. File.Copy
+                    // Load stages a copy at tempXmlFilePath, and Save copies from it. File.Copy
                     // without overwrite fails if the target exists, so the delete comes first.
-                    File.Delete(tempFolderPath);
-                    File.Copy(filepath, tempFolderPath);
+                    File.Delete(tempXmlFilePath);
+                    File.Copy(filepath, tempXmlFilePath);
                     // Copy keeps a read-only attribute, and resetting it to Archive lets the next
                     // Delete succeed.
-                    File.SetAttributes(tempFolderPath, FileAttributes.Archive);
+                    File.SetAttributes(tempXmlFilePath, FileAttributes.Archive);
                     webBrowser1.Navigate(filepath);
                 }
             }
@@ -187,7 +187,7 @@ namespace LteMessageDecoder
 
         private void SaveXmlbutton1_Click(object sender, EventArgs e)
         {
-            if (!File.Exists(tempFolderPath))
+            if (!File.Exists(tempXmlFilePath))
             {
                 MessageBox.Show("There is no XML to save: decode a message or load an XML file first.", "Save Xml");
                 return;
@@ -207,7 +207,7 @@ namespace LteMessageDecoder
                     // SaveFileDialog.OpenFile has just created this file, so it must be removed
                     // before File.Copy writes it.
                     File.Delete(filepath);
-                    File.Copy(tempFolderPath, filepath);
+                    File.Copy(tempXmlFilePath, filepath);
                     File.SetAttributes(filepath, FileAttributes.Archive);
                 }
             }
